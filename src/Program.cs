@@ -8,7 +8,7 @@ namespace ConsoleApplication6
         static void Main(string[] args)
         {
             BasicHttpBinding basicHttp = new BasicHttpBinding();
-            EndpointAddress endPoint = new EndpointAddress("http://10.211.35.94:8080");
+            EndpointAddress endPoint = new EndpointAddress(args.Length > 0 ? args[0] : "http://10.211.35.94:8080");
 
             // BasicHttpBinding speaks SOAP 1.1 over plain HTTP, so the service must expose a
             // matching basic binding at this address.
