@@ -12,7 +12,7 @@ namespace ConsoleApplication6
 
             // BasicHttpBinding speaks SOAP 1.1 over plain HTTP, so the service must expose a
             // matching basic binding at this address.
-            ChannelFactory<ICalcService> channelFactory = new ChannelFactory<ICalcService>(basicHttp, endPoint);
+            using ChannelFactory<ICalcService> channelFactory = new ChannelFactory<ICalcService>(basicHttp, endPoint);
             ICalcService serviceChannel = channelFactory.CreateChannel();
             // With inputs 4 and 2 a correct service gives 6, 2, 8 and 2. Integer division would
             // turn 4/3 into 1.
